@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Bravalio.OL
+{
+    public partial class frmGetFilter : Form
+    {
+        frmRemind form;
+        public frmGetFilter(List<string> headers, string selectedheader, string filter, frmRemind reminderform)
+        {
+            InitializeComponent();
+            form = reminderform;
+            foreach (string s in headers)
+                this.coHeaders.Items.Add(s);
+            // FindString gives -1 when the header is not in the list, which leaves the combo box
+            // with no selection.
+            if (selectedheader != null)
+                this.coHeaders.SelectedIndex = this.coHeaders.FindString(selectedheader);
+            else
+                this.coHeaders.SelectedIndex = 0;
+            if (filter != null)
+                this.txFilter.Text = filter;
+            this.ActiveControl = this.txFilter;
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            // Results go back through public fields of the reminder form; a null selectedHeader,
+            // set by cancel, marks the dialog as dismissed.
+            form.selectedHeader = this.coHeaders.SelectedItem.ToString();
+            form.pubFilter = this.txFilter.Text;
+            this.Close();
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            form.selectedHeader = null;
+            this.Close();
+        }
+    }
+}
