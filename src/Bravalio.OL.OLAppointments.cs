@@ -168,10 +168,11 @@ namespace Bravalio.OL
 
             System.Diagnostics.Debug.WriteLine("Recurring: " + Master.Subject + " - from " + myOutlookRecurrencePattern.PatternStartDate + " - to " + myOutlookRecurrencePattern.PatternEndDate);
 
-            // Dates are computed only up to the earlier of To and the pattern end.
+            // Dates are computed only up to the earlier of To and the end of the pattern's last day.
             DateTime ForCalcEnd = To;
-            if (myOutlookRecurrencePattern.PatternEndDate < To)
-                ForCalcEnd = myOutlookRecurrencePattern.PatternEndDate;
+            DateTime dtPatternEnd = myOutlookRecurrencePattern.PatternEndDate.Date.AddDays(1).AddTicks(-1);
+            if (dtPatternEnd < To)
+                ForCalcEnd = dtPatternEnd;
 
             List<DateTime> theList = CalculateAllNextOccurences(From, ForCalcEnd, dtPatternStart, wrkInterval, wrkIntervalType, wrkDaysOfWeek);
             if (Master.Subject.Contains("XING Nachrichten"))
@@ -205,8 +206,8 @@ namespace Bravalio.OL
                 catch (System.Exception)
                 {
                     // GetOccurrence fails for a date with no occurrence, for example a deleted or
-                    // moved one; this ends the walk for all earlier dates too.
-                    break;
+                    // moved one; only that date is skipped.
+                    continue;
                 }
             }
 
@@ -290,7 +291,7 @@ namespace Bravalio.OL
             }
             try
             {
-                wrkRow["Duration"] = item.Duration;
+                wrkRow["Duration"] = TimeSpan.FromMinutes(item.Duration);
             }
             catch (System.Exception ex)
             {
@@ -359,8 +360,8 @@ namespace Bravalio.OL
         }
 
         /// <summary>
-        /// Steps from the pattern start and keeps each computed date inside StartDate..EndDate. The
-        /// start date itself is never added, since the first step happens before the first check.
+        /// Steps from the pattern start and keeps each computed date inside StartDate..EndDate, the
+        /// pattern start itself included.
         /// </summary>
         private List<DateTime> CalculateAllNextOccurences(DateTime StartDate, DateTime EndDate, DateTime ActualDate, long Interval, OlRecurrenceType IntervalType, OlDaysOfWeek DaysOfWeek)
         {
@@ -370,13 +371,13 @@ namespace Bravalio.OL
             // loop forever.
             while (wrkDate <= EndDate)
             {
-                wrkDate = CalculateNextOccurence(wrkDate, Interval, IntervalType, DaysOfWeek);
-                if (wrkDate >= StartDate && wrkDate <= EndDate)
+                if (wrkDate >= StartDate)
                     calclist.Add(wrkDate);
+                wrkDate = CalculateNextOccurence(wrkDate, ActualDate, Interval, IntervalType, DaysOfWeek);
             }
             return calclist;
         }
-        private DateTime CalculateNextOccurence(DateTime ActualDate, long Interval, OlRecurrenceType IntervalType, OlDaysOfWeek DaysOfWeek)
+        private DateTime CalculateNextOccurence(DateTime ActualDate, DateTime PatternStart, long Interval, OlRecurrenceType IntervalType, OlDaysOfWeek DaysOfWeek)
         {
             long wrkInterval = Interval;
             // A yearly pattern with interval 12 is treated as every year.
@@ -528,9 +529,10 @@ namespace Bravalio.OL
                         return ActualDate.AddDays(0);
                     }
                 case OlRecurrenceType.olRecursMonthly:
-                    // AddMonths clips to the month end, so a series on the 31st drifts to the 30th
-                    // or 28th and stays there.
-                    return ActualDate.AddMonths((int)wrkInterval);
+                    // The day is taken from the pattern start, so a series on the 31st falls on the
+                    // last day of shorter months and returns to the 31st after them.
+                    DateTime dtNextMonth = ActualDate.AddMonths((int)wrkInterval);
+                    return dtNextMonth.AddDays(Math.Min(PatternStart.Day, DateTime.DaysInMonth(dtNextMonth.Year, dtNextMonth.Month)) - dtNextMonth.Day);
                 case OlRecurrenceType.olRecursYearly:
                     return ActualDate.AddYears((int)wrkInterval);
                 default:

@@ -8,8 +8,6 @@ using Microsoft.Office.Interop.Outlook;
 
 using System.Reflection;
 
-using Ekc.Comp;
-
 namespace Bravalio.OL
 {
     /// <summary>

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Bravalio.OL.Tests
+{
+    public class ReminderWindowTests
+    {
+        internal static List<string> Subjects(frmRemind form)
+        {
+            DataGridView grid = (DataGridView)form.Controls["dgItems"];
+            return ((DataView)grid.DataSource).Cast<DataRowView>().Select(row => (string)row["Subject"]).ToList();
+        }
+
+        static frmRemind Open(string calendar)
+        {
+            TestMailbox.Connect("<Store DisplayName='A'><Folder Name='Kalender' DefaultItemType='olAppointmentItem'>" + calendar + "</Folder></Store>");
+            frmRemind form = new frmRemind();
+            form.Show();
+            return form;
+        }
+
+        static string Appointment(string subject, int day)
+        {
+            return "<AppointmentItem Subject=\"" + subject + "\" Start='" + TestMailbox.Day(day) + "' End='" + TestMailbox.Day(day) + "' ReminderSet='true' />";
+        }
+
+        static void Click(Form form, string button)
+        {
+            ToolStrip toolStrip = form.Controls.OfType<ToolStrip>().FirstOrDefault(strip => !(strip is StatusStrip));
+            if (toolStrip != null)
+                toolStrip.Items[button].PerformClick();
+            else
+                ((Button)form.Controls[button]).PerformClick();
+        }
+
+        [Fact]
+        public void ListsTheRemindersOfBothStoresInsideTheRange()
+        {
+            using (frmRemind form = Open(Appointment("Erster Tag", -7) + Appointment("Zu früh", -8) + Appointment("Heute", 0) +
+                Appointment("Letzter Tag", 7) + Appointment("Zu spät", 8) +
+                "<AppointmentItem Subject='Ohne Erinnerung' Start='" + TestMailbox.Day(0) + "' End='" + TestMailbox.Day(0) + "' />" +
+                "</Folder></Store><Store DisplayName='B'><Folder Name='Aufgaben' DefaultItemType='olTaskItem'><Folder Name='Verein' DefaultItemType='olTaskItem'>" +
+                "<TaskItem Subject='Offen' StartDate='" + TestMailbox.Day(-2) + "' ReminderSet='true' />" +
+                "<TaskItem Subject='Erledigt' StartDate='" + TestMailbox.Day(-2) + "' PercentComplete='100' ReminderSet='true' />" +
+                "</Folder>"))
+            {
+                Assert.Equal(new[] { "Erster Tag", "Offen", "Heute", "Letzter Tag" }, Subjects(form));
+            }
+        }
+
+        [Fact]
+        public void TheFilterKeepsMatchingRowsAndCancelChangesNothing()
+        {
+            using (frmRemind form = Open(Appointment("Rabatt 50% 'Winter'", 1) + Appointment("Rabatt 50 Winter", 2) + Appointment("Arzt", 3)))
+            {
+                TestMailbox.OnDialog<frmGetFilter>(dialog => { dialog.Controls["txFilter"].Text = "50% 'w"; Click(dialog, "buGo"); });
+                Click(form, "buFilter");
+                Assert.Equal(new[] { "Rabatt 50% 'Winter'" }, Subjects(form));
+
+                TestMailbox.OnDialog<frmGetFilter>(dialog => { dialog.Controls["txFilter"].Text = "Arzt"; Click(dialog, "buCancel"); });
+                Click(form, "buFilter");
+                Click(form, "buRefresh");
+                Assert.Equal(new[] { "Rabatt 50% 'Winter'" }, Subjects(form));
+
+                TestMailbox.OnDialog<frmGetFilter>(dialog => { dialog.Controls["txFilter"].Text = ""; Click(dialog, "buGo"); });
+                Click(form, "buFilter");
+                Assert.Equal(3, Subjects(form).Count);
+            }
+        }
+
+        [Fact]
+        public void SavedOptionsWidenTheListAtOnceAndWhenTheWindowOpensAgain()
+        {
+            string calendar = Appointment("Bald", 2) + Appointment("Später", 20);
+            using (frmRemind form = Open(calendar))
+            {
+                Assert.Equal(new[] { "Bald" }, Subjects(form));
+                TestMailbox.OnDialog<frmOptions>(dialog => { dialog.Controls["txForward"].Text = "30"; Click(dialog, "buSave"); });
+                Click(form, "buOptions");
+                Assert.Equal(30, StaticData.DaysForward);
+                Assert.Equal(30, new Options().DaysForward);
+                Assert.Equal(new[] { "Bald", "Später" }, Subjects(form));
+            }
+            StaticData.DaysForward = 7;
+            using (frmRemind form = new frmRemind())
+            {
+                form.Show();
+                Assert.Equal(new[] { "Bald", "Später" }, Subjects(form));
+            }
+        }
+    }
+}
