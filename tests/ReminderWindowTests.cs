@@ -14,12 +14,17 @@ namespace Bravalio.OL.Tests
             return ((DataView)grid.DataSource).Cast<DataRowView>().Select(row => (string)row["Subject"]).ToList();
         }
 
-        static frmRemind Open(string calendar)
+        static frmRemind Open(string stores)
         {
-            TestMailbox.Connect("<Store DisplayName='A'><Folder Name='Kalender' DefaultItemType='olAppointmentItem'>" + calendar + "</Folder></Store>");
+            TestMailbox.Connect(stores);
             frmRemind form = new frmRemind();
             form.Show();
             return form;
+        }
+
+        static string Calendar(string appointments)
+        {
+            return "<Store DisplayName='A'><Folder Name='Kalender' DefaultItemType='olAppointmentItem'>" + appointments + "</Folder></Store>";
         }
 
         static string Appointment(string subject, int day)
@@ -29,9 +34,8 @@ namespace Bravalio.OL.Tests
 
         static void Click(Form form, string button)
         {
-            ToolStrip toolStrip = form.Controls.OfType<ToolStrip>().FirstOrDefault(strip => !(strip is StatusStrip));
-            if (toolStrip != null)
-                toolStrip.Items[button].PerformClick();
+            if (form is frmRemind)
+                ((ToolStrip)form.Controls["toolStrip1"]).Items[button].PerformClick();
             else
                 ((Button)form.Controls[button]).PerformClick();
         }
@@ -39,13 +43,13 @@ namespace Bravalio.OL.Tests
         [Fact]
         public void ListsTheRemindersOfBothStoresInsideTheRange()
         {
-            using (frmRemind form = Open(Appointment("Erster Tag", -7) + Appointment("Zu früh", -8) + Appointment("Heute", 0) +
+            using (frmRemind form = Open(Calendar(Appointment("Erster Tag", -7) + Appointment("Zu früh", -8) + Appointment("Heute", 0) +
                 Appointment("Letzter Tag", 7) + Appointment("Zu spät", 8) +
-                "<AppointmentItem Subject='Ohne Erinnerung' Start='" + TestMailbox.Day(0) + "' End='" + TestMailbox.Day(0) + "' />" +
-                "</Folder></Store><Store DisplayName='B'><Folder Name='Aufgaben' DefaultItemType='olTaskItem'><Folder Name='Verein' DefaultItemType='olTaskItem'>" +
+                "<AppointmentItem Subject='Ohne Erinnerung' Start='" + TestMailbox.Day(0) + "' End='" + TestMailbox.Day(0) + "' />") +
+                "<Store DisplayName='B'><Folder Name='Aufgaben' DefaultItemType='olTaskItem'><Folder Name='Verein' DefaultItemType='olTaskItem'>" +
                 "<TaskItem Subject='Offen' StartDate='" + TestMailbox.Day(-2) + "' ReminderSet='true' />" +
                 "<TaskItem Subject='Erledigt' StartDate='" + TestMailbox.Day(-2) + "' PercentComplete='100' ReminderSet='true' />" +
-                "</Folder>"))
+                "</Folder></Folder></Store>"))
             {
                 Assert.Equal(new[] { "Erster Tag", "Offen", "Heute", "Letzter Tag" }, Subjects(form));
             }
@@ -54,7 +58,7 @@ namespace Bravalio.OL.Tests
         [Fact]
         public void TheFilterKeepsMatchingRowsAndCancelChangesNothing()
         {
-            using (frmRemind form = Open(Appointment("Rabatt 50% 'Winter'", 1) + Appointment("Rabatt 50 Winter", 2) + Appointment("Arzt", 3)))
+            using (frmRemind form = Open(Calendar(Appointment("Rabatt 50% 'Winter'", 1) + Appointment("Rabatt 50 Winter", 2) + Appointment("Arzt", 3))))
             {
                 TestMailbox.OnDialog<frmGetFilter>(dialog => { dialog.Controls["txFilter"].Text = "50% 'w"; Click(dialog, "buGo"); });
                 Click(form, "buFilter");
@@ -74,8 +78,7 @@ namespace Bravalio.OL.Tests
         [Fact]
         public void SavedOptionsWidenTheListAtOnceAndWhenTheWindowOpensAgain()
         {
-            string calendar = Appointment("Bald", 2) + Appointment("Später", 20);
-            using (frmRemind form = Open(calendar))
+            using (frmRemind form = Open(Calendar(Appointment("Bald", 2) + Appointment("Später", 20))))
             {
                 Assert.Equal(new[] { "Bald" }, Subjects(form));
                 TestMailbox.OnDialog<frmOptions>(dialog => { dialog.Controls["txForward"].Text = "30"; Click(dialog, "buSave"); });
