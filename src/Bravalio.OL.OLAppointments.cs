@@ -100,9 +100,9 @@ namespace Bravalio.OL
                 {
                     AppointmentItem myOutlookAppointmentItem = (AppointmentItem)tbItems[i];
                     pSetStatus((long)1, rm.GetString("Bearbeite") + " " + myOutlookAppointmentItem.Subject + " - " + myOutlookAppointmentItem.Start);
-                    // Recurring masters are never range-checked here; their occurrences are
-                    // computed and filtered separately.
-                    if (myOutlookAppointmentItem.IsRecurring)
+                    // With IncludeRecurrences, recurring masters are not range-checked here; their
+                    // occurrences are computed and filtered separately.
+                    if (myOutlookAppointmentItem.IsRecurring && _IncludeRecurrences)
                         GetRecurrencesForOneMaster(myOutlookAppointmentItem, _olFolder);
                     else
                     {
@@ -380,9 +380,9 @@ namespace Bravalio.OL
         private DateTime CalculateNextOccurence(DateTime ActualDate, DateTime PatternStart, long Interval, OlRecurrenceType IntervalType, OlDaysOfWeek DaysOfWeek)
         {
             long wrkInterval = Interval;
-            // A yearly pattern with interval 12 is treated as every year.
-            if ((IntervalType == OlRecurrenceType.olRecursYearly) && (wrkInterval == 12))
-                wrkInterval = 1;
+            // A yearly pattern's interval is given in months: 12 is every year, 24 every second year.
+            if ((IntervalType == OlRecurrenceType.olRecursYearly) && (wrkInterval % 12 == 0))
+                wrkInterval = wrkInterval / 12;
             // An interval of 0 is raised to 1 so every step moves forward.
             if (wrkInterval == 0)
                 wrkInterval = 1;

@@ -264,11 +264,15 @@ namespace Bravalio.OL
                     {
                         break;
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oItem);
                 }
                 catch (System.Exception ex)
                 {
                     lib.Protocol(this.GetType().Namespace, this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message + " - " + oItem.Subject + "-" + oItem.StartDate.ToShortDateString(), false);
+                }
+                finally
+                {
+                    if (oItem != null)
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(oItem);
                 }
             }
 

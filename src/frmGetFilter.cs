@@ -13,10 +13,9 @@ namespace Bravalio.OL
             form = reminderform;
             foreach (string s in headers)
                 this.coHeaders.Items.Add(s);
-            // FindString gives -1 when the header is not in the list, which leaves the combo box
-            // with no selection.
-            if (selectedheader != null)
-                this.coHeaders.SelectedIndex = this.coHeaders.FindString(selectedheader);
+            // The header is matched as a whole; one that is not in the list selects the first header.
+            if (selectedheader != null && this.coHeaders.FindStringExact(selectedheader) != -1)
+                this.coHeaders.SelectedIndex = this.coHeaders.FindStringExact(selectedheader);
             else
                 this.coHeaders.SelectedIndex = 0;
             if (filter != null)

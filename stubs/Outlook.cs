@@ -12,7 +12,7 @@ namespace Microsoft.Office.Interop.Outlook
 {
     public enum OlItemType { olMailItem = 0, olAppointmentItem = 1, olTaskItem = 3 }
     public enum OlImportance { olImportanceLow = 0, olImportanceNormal = 1, olImportanceHigh = 2 }
-    public enum OlRecurrenceType { olRecursDaily = 0, olRecursWeekly = 1, olRecursMonthly = 2, olRecursYearly = 5 }
+    public enum OlRecurrenceType { olRecursDaily = 0, olRecursWeekly = 1, olRecursMonthly = 2, olRecursMonthNth = 3, olRecursYearly = 5, olRecursYearNth = 6 }
     [Flags]
     public enum OlDaysOfWeek { olSunday = 1, olMonday = 2, olTuesday = 4, olWednesday = 8, olThursday = 16, olFriday = 32, olSaturday = 64 }
 
@@ -146,7 +146,8 @@ namespace Microsoft.Office.Interop.Outlook
     /// <summary>
     /// A series that starts with its master appointment. Daily every Interval days; weekly on the
     /// masked weekdays every Interval weeks, weeks starting on Sunday; monthly and yearly on the
-    /// start's day every Interval months (12 for every year), on the last day of shorter months.
+    /// start's day every Interval months (12 for every year), on the last day of shorter months; nth
+    /// monthly and yearly on the Instance'th (5 for the last) masked weekday of every Interval months.
     /// </summary>
     public class RecurrencePattern
     {
@@ -155,6 +156,7 @@ namespace Microsoft.Office.Interop.Outlook
         public OlRecurrenceType RecurrenceType { get; set; }
         public int Interval { get; set; } = 1;
         public OlDaysOfWeek DayOfWeekMask { get; set; }
+        public int Instance { get; set; } = 1;
         public DateTime PatternStartDate { get { return master.Start.Date; } }
         public DateTime PatternEndDate { get; set; } = Query.NoDate;
         public DateTime StartTime { get { return master.Start; } }
@@ -171,6 +173,7 @@ namespace Microsoft.Office.Interop.Outlook
             DateTime first = PatternStartDate, day = start.Date;
             if (start.TimeOfDay != StartTime.TimeOfDay || day < first || day > PatternEndDate.Date)
                 return false;
+            int months = (day.Year - first.Year) * 12 + day.Month - first.Month;
             switch (RecurrenceType)
             {
                 case OlRecurrenceType.olRecursDaily:
@@ -178,8 +181,11 @@ namespace Microsoft.Office.Interop.Outlook
                 case OlRecurrenceType.olRecursWeekly:
                     int week = ((day - first).Days + (int)first.DayOfWeek) / 7;
                     return week % Interval == 0 && (DayOfWeekMask & (OlDaysOfWeek)(1 << (int)day.DayOfWeek)) != 0;
+                case OlRecurrenceType.olRecursMonthNth:
+                case OlRecurrenceType.olRecursYearNth:
+                    bool last = day.Day + 7 > DateTime.DaysInMonth(day.Year, day.Month);
+                    return months % Interval == 0 && (DayOfWeekMask & (OlDaysOfWeek)(1 << (int)day.DayOfWeek)) != 0 && (Instance == 5 ? last : (day.Day + 6) / 7 == Instance);
                 default:
-                    int months = (day.Year - first.Year) * 12 + day.Month - first.Month;
                     return months % Interval == 0 && day.Day == Math.Min(first.Day, DateTime.DaysInMonth(day.Year, day.Month));
             }
         }

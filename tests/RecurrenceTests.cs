@@ -24,6 +24,8 @@ namespace Bravalio.OL.Tests
                 "<RecurrencePattern RecurrenceType='olRecursMonthly' PatternEndDate='2026-04-30' /></AppointmentItem>" +
                 "<AppointmentItem Subject='Jährlich' Start='2024-02-29T08:00:00' End='2024-02-29T09:00:00'>" +
                 "<RecurrencePattern RecurrenceType='olRecursYearly' Interval='12' /></AppointmentItem>" +
+                "<AppointmentItem Subject='Zweiter Dienstag' Start='2026-01-13T18:00:00' End='2026-01-13T19:00:00'>" +
+                "<RecurrencePattern RecurrenceType='olRecursMonthNth' DayOfWeekMask='olTuesday' Instance='2' PatternEndDate='2026-04-30' /></AppointmentItem>" +
                 "</Folder></Store>");
             Outlook.Folder root = (Outlook.Folder)new Outlook.Application(mailbox).Session.Stores[0].GetRootFolder();
             OLAppointments appointments = new OLAppointments(root.Folders[0]);
@@ -39,6 +41,8 @@ namespace Bravalio.OL.Tests
             Assert.Equal(new[] { "2026-01-31 16:00", "2026-02-28 16:00", "2026-03-31 16:00", "2026-04-30 16:00" }, Dates(series["Monatlich"]));
             // 2028-02-28, where the series has no occurrence, is skipped without losing the earlier ones.
             Assert.Equal(new[] { "2024-02-29 08:00", "2025-02-28 08:00", "2026-02-28 08:00", "2027-02-28 08:00" }, Dates(series["Jährlich"]));
+            // An nth weekday series is looked up day by day, and the days without an occurrence are skipped.
+            Assert.Equal(new[] { "2026-01-13 18:00", "2026-02-10 18:00", "2026-03-10 18:00", "2026-04-14 18:00" }, Dates(series["Zweiter Dienstag"]));
             Assert.Equal(TimeSpan.FromHours(1), series["Wöchentlich"].First()["Duration"]);
         }
     }

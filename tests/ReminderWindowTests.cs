@@ -72,6 +72,12 @@ namespace Bravalio.OL.Tests
                 TestMailbox.OnDialog<frmGetFilter>(dialog => { dialog.Controls["txFilter"].Text = ""; Click(dialog, "buGo"); });
                 Click(form, "buFilter");
                 Assert.Equal(3, Subjects(form).Count);
+
+                // A header that is no longer among the columns leaves the first column selected.
+                form.selectedHeader = "Ort";
+                TestMailbox.OnDialog<frmGetFilter>(dialog => { dialog.Controls["txFilter"].Text = "Arzt"; Click(dialog, "buGo"); });
+                Click(form, "buFilter");
+                Assert.Equal(new[] { "Arzt" }, Subjects(form));
             }
         }
 
