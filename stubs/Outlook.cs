@@ -174,17 +174,18 @@ namespace Microsoft.Office.Interop.Outlook
             if (start.TimeOfDay != StartTime.TimeOfDay || day < first || day > PatternEndDate.Date)
                 return false;
             int months = (day.Year - first.Year) * 12 + day.Month - first.Month;
+            bool maskedDay = (DayOfWeekMask & (OlDaysOfWeek)(1 << (int)day.DayOfWeek)) != 0;
             switch (RecurrenceType)
             {
                 case OlRecurrenceType.olRecursDaily:
                     return (day - first).Days % Interval == 0;
                 case OlRecurrenceType.olRecursWeekly:
                     int week = ((day - first).Days + (int)first.DayOfWeek) / 7;
-                    return week % Interval == 0 && (DayOfWeekMask & (OlDaysOfWeek)(1 << (int)day.DayOfWeek)) != 0;
+                    return week % Interval == 0 && maskedDay;
                 case OlRecurrenceType.olRecursMonthNth:
                 case OlRecurrenceType.olRecursYearNth:
                     bool last = day.Day + 7 > DateTime.DaysInMonth(day.Year, day.Month);
-                    return months % Interval == 0 && (DayOfWeekMask & (OlDaysOfWeek)(1 << (int)day.DayOfWeek)) != 0 && (Instance == 5 ? last : (day.Day + 6) / 7 == Instance);
+                    return months % Interval == 0 && maskedDay && (Instance == 5 ? last : (day.Day + 6) / 7 == Instance);
                 default:
                     return months % Interval == 0 && day.Day == Math.Min(first.Day, DateTime.DaysInMonth(day.Year, day.Month));
             }
