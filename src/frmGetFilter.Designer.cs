@@ -54,7 +54,7 @@ namespace Bravalio.OL
             resources.ApplyResources(this.buGo, "buGo");
             this.buGo.Name = "buGo";
             this.buGo.UseVisualStyleBackColor = true;
-            this.buGo.Click += new System.EventHandler(this.button1_Click);
+            this.buGo.Click += new System.EventHandler(this.buGo_Click);
             // 
             // label1
             // 
@@ -71,7 +71,7 @@ namespace Bravalio.OL
             resources.ApplyResources(this.buCancel, "buCancel");
             this.buCancel.Name = "buCancel";
             this.buCancel.UseVisualStyleBackColor = true;
-            this.buCancel.Click += new System.EventHandler(this.button2_Click);
+            this.buCancel.Click += new System.EventHandler(this.buCancel_Click);
             // 
             // frmGetFilter
             // 

@@ -23,7 +23,7 @@ namespace Bravalio.OL
             this.ActiveControl = this.txFilter;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buGo_Click(object sender, EventArgs e)
         {
             // Results go back through public fields of the reminder form; a null selectedHeader,
             // set by cancel, marks the dialog as dismissed.
@@ -32,7 +32,7 @@ namespace Bravalio.OL
             this.Close();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buCancel_Click(object sender, EventArgs e)
         {
             form.selectedHeader = null;
             this.Close();

@@ -15,7 +15,7 @@ using System.Text;
 namespace Bravalio.OL
 {
     /// <summary>
-    /// Summary description for foOptions.
+    /// Summary description for frmOptions.
     /// </summary>
     public class frmOptions : System.Windows.Forms.Form
     {
@@ -39,7 +39,7 @@ namespace Bravalio.OL
             InitializeComponent();
         }
 
-        private void foOptions_Load(object sender, System.EventArgs e)
+        private void frmOptions_Load(object sender, System.EventArgs e)
         {
             // The fields show the values currently in use, not a fresh default.
             txBackwards.Text = StaticData.DaysBackwards.ToString();
@@ -178,7 +178,7 @@ namespace Bravalio.OL
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Name = "frmOptions";
-            this.Load += new System.EventHandler(this.foOptions_Load);
+            this.Load += new System.EventHandler(this.frmOptions_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
