@@ -92,14 +92,14 @@ namespace Bravalio.OL
             // OnlyReminderSet only items with a reminder are fetched.
             if (_OnlyReminderSet)
                 strRestrict = "[ReminderSet] = true";
-            Items tbItems = (Items)_olFolder.Items.Restrict(strRestrict);
+            Items tbItems = _olFolder.Items.Restrict(strRestrict);
             if (tbItems.Count > 0)
             {
                 // Outlook collections are 1-based, so the loop runs from 1 to Count inclusive.
                 for (int i = 1; i <= tbItems.Count; i++)
                 {
                     AppointmentItem myOutlookAppointmentItem = (AppointmentItem)tbItems[i];
-                    pSetStatus((long)1, rm.GetString("Bearbeite") + " " + myOutlookAppointmentItem.Subject + " - " + myOutlookAppointmentItem.Start);
+                    pSetStatus(1, rm.GetString("Bearbeite") + " " + myOutlookAppointmentItem.Subject + " - " + myOutlookAppointmentItem.Start);
                     // With IncludeRecurrences, recurring masters are not range-checked here; their
                     // occurrences are computed and filtered separately.
                     if (myOutlookAppointmentItem.IsRecurring && _IncludeRecurrences)

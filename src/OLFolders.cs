@@ -47,7 +47,7 @@ namespace Bravalio.OL
             {
                 // A failure here or in any store stops the whole walk, but folders gathered before
                 // the failure stay in the list and table.
-                Microsoft.Office.Interop.Outlook.Stores myStores = (Microsoft.Office.Interop.Outlook.Stores)((Microsoft.Office.Interop.Outlook.NameSpace)addin.OutlookApp.Session).Stores;
+                Microsoft.Office.Interop.Outlook.Stores myStores = addin.OutlookApp.Session.Stores;
 
                 foreach (Microsoft.Office.Interop.Outlook.Store myStore in myStores)
                 {
@@ -67,7 +67,6 @@ namespace Bravalio.OL
         Lib lib = new Lib();
         private void EnumerateFolders(Folder oFolder, long plevel)
         {
-            long i;
             // Children are one tier below the folder passed in, so the first stored tier is 1, not
             // the 0 the struct comment describes.
             long level = plevel + 1;
@@ -78,8 +77,7 @@ namespace Bravalio.OL
             try
             {
                 Microsoft.Office.Interop.Outlook.Folders oChildFolders = oFolder.Folders;
-                i = oChildFolders.Count;
-                if (i > 0)
+                if (oChildFolders.Count > 0)
                 {
                     foreach (Microsoft.Office.Interop.Outlook.Folder oSubFolder in oChildFolders)
                     {

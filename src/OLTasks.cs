@@ -35,7 +35,6 @@ namespace Bravalio.OL
         private MAPIFolder olFolder;
         private Table olTable;
         private Row olRow;
-        private string debug;
         OLItemTable tbResultingItems = new OLItemTable();
         System.DateTime lcFrom = System.DateTime.MinValue;
         System.DateTime lcTo = System.DateTime.MaxValue;
