@@ -393,8 +393,8 @@ namespace Bravalio.OL
                 case OlRecurrenceType.olRecursWeekly:
                     // A mask of 0 or a single weekday bit means one day per week, so the next date
                     // is interval weeks later.
-                    if (((byte)DaysOfWeek == 0) || ((byte)DaysOfWeek == 1) || ((byte)DaysOfWeek == 2) || ((byte)DaysOfWeek == 4) ||
-                        ((byte)DaysOfWeek == 8) || ((byte)DaysOfWeek == 16) || ((byte)DaysOfWeek == 32) || ((byte)DaysOfWeek == 64))
+                    if ((DaysOfWeek == 0) || (DaysOfWeek == OlDaysOfWeek.olSunday) || (DaysOfWeek == OlDaysOfWeek.olMonday) || (DaysOfWeek == OlDaysOfWeek.olTuesday) ||
+                        (DaysOfWeek == OlDaysOfWeek.olWednesday) || (DaysOfWeek == OlDaysOfWeek.olThursday) || (DaysOfWeek == OlDaysOfWeek.olFriday) || (DaysOfWeek == OlDaysOfWeek.olSaturday))
                     {
                         //  If at most one weekday is set, the next occurence is whole weeks later
                         return ActualDate.AddDays(wrkInterval * 7);
@@ -407,118 +407,117 @@ namespace Bravalio.OL
                         // the week after next.
                         switch (ActualDate.DayOfWeek)
                         {
-                            // Sunday is bit 1, Monday 2 and so on up to Saturday 64; bit 1 is
-                            // checked last on Sunday because Sunday starts the week.
+                            // olSunday is checked last on a Sunday, because Sunday starts the week.
                             case DayOfWeek.Sunday:
-                                if (((byte)DaysOfWeek & 2) == 2)
+                                if ((DaysOfWeek & OlDaysOfWeek.olMonday) == OlDaysOfWeek.olMonday)
                                     return ActualDate.AddDays(1);
-                                if (((byte)DaysOfWeek & 4) == 4)
+                                if ((DaysOfWeek & OlDaysOfWeek.olTuesday) == OlDaysOfWeek.olTuesday)
                                     return ActualDate.AddDays(2);
-                                if (((byte)DaysOfWeek & 8) == 8)
+                                if ((DaysOfWeek & OlDaysOfWeek.olWednesday) == OlDaysOfWeek.olWednesday)
                                     return ActualDate.AddDays(3);
-                                if (((byte)DaysOfWeek & 16) == 16)
+                                if ((DaysOfWeek & OlDaysOfWeek.olThursday) == OlDaysOfWeek.olThursday)
                                     return ActualDate.AddDays(4);
-                                if (((byte)DaysOfWeek & 32) == 32)
+                                if ((DaysOfWeek & OlDaysOfWeek.olFriday) == OlDaysOfWeek.olFriday)
                                     return ActualDate.AddDays(5);
-                                if (((byte)DaysOfWeek & 64) == 64)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSaturday) == OlDaysOfWeek.olSaturday)
                                     return ActualDate.AddDays(6);
-                                if (((byte)DaysOfWeek & 1) == 1)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSunday) == OlDaysOfWeek.olSunday)
                                     return ActualDate.AddDays(wrkInterval * 7);
                                 break;
                             case DayOfWeek.Monday:
-                                if (((byte)DaysOfWeek & 4) == 4)
+                                if ((DaysOfWeek & OlDaysOfWeek.olTuesday) == OlDaysOfWeek.olTuesday)
                                     return ActualDate.AddDays(1);
-                                if (((byte)DaysOfWeek & 8) == 8)
+                                if ((DaysOfWeek & OlDaysOfWeek.olWednesday) == OlDaysOfWeek.olWednesday)
                                     return ActualDate.AddDays(2);
-                                if (((byte)DaysOfWeek & 16) == 16)
+                                if ((DaysOfWeek & OlDaysOfWeek.olThursday) == OlDaysOfWeek.olThursday)
                                     return ActualDate.AddDays(3);
-                                if (((byte)DaysOfWeek & 32) == 32)
+                                if ((DaysOfWeek & OlDaysOfWeek.olFriday) == OlDaysOfWeek.olFriday)
                                     return ActualDate.AddDays(4);
-                                if (((byte)DaysOfWeek & 64) == 64)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSaturday) == OlDaysOfWeek.olSaturday)
                                     return ActualDate.AddDays(5);
-                                if (((byte)DaysOfWeek & 1) == 1)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSunday) == OlDaysOfWeek.olSunday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 6);
-                                if (((byte)DaysOfWeek & 2) == 2)
+                                if ((DaysOfWeek & OlDaysOfWeek.olMonday) == OlDaysOfWeek.olMonday)
                                     return ActualDate.AddDays(wrkInterval * 7);
                                 break;
                             case DayOfWeek.Tuesday:
-                                if (((byte)DaysOfWeek & 8) == 8)
+                                if ((DaysOfWeek & OlDaysOfWeek.olWednesday) == OlDaysOfWeek.olWednesday)
                                     return ActualDate.AddDays(1);
-                                if (((byte)DaysOfWeek & 16) == 16)
+                                if ((DaysOfWeek & OlDaysOfWeek.olThursday) == OlDaysOfWeek.olThursday)
                                     return ActualDate.AddDays(2);
-                                if (((byte)DaysOfWeek & 32) == 32)
+                                if ((DaysOfWeek & OlDaysOfWeek.olFriday) == OlDaysOfWeek.olFriday)
                                     return ActualDate.AddDays(3);
-                                if (((byte)DaysOfWeek & 64) == 64)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSaturday) == OlDaysOfWeek.olSaturday)
                                     return ActualDate.AddDays(4);
-                                if (((byte)DaysOfWeek & 1) == 1)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSunday) == OlDaysOfWeek.olSunday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 5);
-                                if (((byte)DaysOfWeek & 2) == 2)
+                                if ((DaysOfWeek & OlDaysOfWeek.olMonday) == OlDaysOfWeek.olMonday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 6);
-                                if (((byte)DaysOfWeek & 4) == 4)
+                                if ((DaysOfWeek & OlDaysOfWeek.olTuesday) == OlDaysOfWeek.olTuesday)
                                     return ActualDate.AddDays(wrkInterval * 7);
                                 break;
                             case DayOfWeek.Wednesday:
-                                if (((byte)DaysOfWeek & 16) == 16)
+                                if ((DaysOfWeek & OlDaysOfWeek.olThursday) == OlDaysOfWeek.olThursday)
                                     return ActualDate.AddDays(1);
-                                if (((byte)DaysOfWeek & 32) == 32)
+                                if ((DaysOfWeek & OlDaysOfWeek.olFriday) == OlDaysOfWeek.olFriday)
                                     return ActualDate.AddDays(2);
-                                if (((byte)DaysOfWeek & 64) == 64)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSaturday) == OlDaysOfWeek.olSaturday)
                                     return ActualDate.AddDays(3);
-                                if (((byte)DaysOfWeek & 1) == 1)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSunday) == OlDaysOfWeek.olSunday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 4);
-                                if (((byte)DaysOfWeek & 2) == 2)
+                                if ((DaysOfWeek & OlDaysOfWeek.olMonday) == OlDaysOfWeek.olMonday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 5);
-                                if (((byte)DaysOfWeek & 4) == 4)
+                                if ((DaysOfWeek & OlDaysOfWeek.olTuesday) == OlDaysOfWeek.olTuesday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 6);
-                                if (((byte)DaysOfWeek & 8) == 8)
+                                if ((DaysOfWeek & OlDaysOfWeek.olWednesday) == OlDaysOfWeek.olWednesday)
                                     return ActualDate.AddDays(wrkInterval * 7);
                                 break;
                             case DayOfWeek.Thursday:
-                                if (((byte)DaysOfWeek & 32) == 32)
+                                if ((DaysOfWeek & OlDaysOfWeek.olFriday) == OlDaysOfWeek.olFriday)
                                     return ActualDate.AddDays(1);
-                                if (((byte)DaysOfWeek & 64) == 64)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSaturday) == OlDaysOfWeek.olSaturday)
                                     return ActualDate.AddDays(2);
-                                if (((byte)DaysOfWeek & 1) == 1)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSunday) == OlDaysOfWeek.olSunday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 3);
-                                if (((byte)DaysOfWeek & 2) == 2)
+                                if ((DaysOfWeek & OlDaysOfWeek.olMonday) == OlDaysOfWeek.olMonday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 4);
-                                if (((byte)DaysOfWeek & 4) == 4)
+                                if ((DaysOfWeek & OlDaysOfWeek.olTuesday) == OlDaysOfWeek.olTuesday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 5);
-                                if (((byte)DaysOfWeek & 8) == 8)
+                                if ((DaysOfWeek & OlDaysOfWeek.olWednesday) == OlDaysOfWeek.olWednesday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 6);
-                                if (((byte)DaysOfWeek & 16) == 16)
+                                if ((DaysOfWeek & OlDaysOfWeek.olThursday) == OlDaysOfWeek.olThursday)
                                     return ActualDate.AddDays(wrkInterval * 7);
                                 break;
                             case DayOfWeek.Friday:
-                                if (((byte)DaysOfWeek & 64) == 64)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSaturday) == OlDaysOfWeek.olSaturday)
                                     return ActualDate.AddDays(1);
-                                if (((byte)DaysOfWeek & 1) == 1)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSunday) == OlDaysOfWeek.olSunday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 2);
-                                if (((byte)DaysOfWeek & 2) == 2)
+                                if ((DaysOfWeek & OlDaysOfWeek.olMonday) == OlDaysOfWeek.olMonday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 3);
-                                if (((byte)DaysOfWeek & 4) == 4)
+                                if ((DaysOfWeek & OlDaysOfWeek.olTuesday) == OlDaysOfWeek.olTuesday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 4);
-                                if (((byte)DaysOfWeek & 8) == 8)
+                                if ((DaysOfWeek & OlDaysOfWeek.olWednesday) == OlDaysOfWeek.olWednesday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 5);
-                                if (((byte)DaysOfWeek & 16) == 16)
+                                if ((DaysOfWeek & OlDaysOfWeek.olThursday) == OlDaysOfWeek.olThursday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 6);
-                                if (((byte)DaysOfWeek & 32) == 32)
+                                if ((DaysOfWeek & OlDaysOfWeek.olFriday) == OlDaysOfWeek.olFriday)
                                     return ActualDate.AddDays(wrkInterval * 7);
                                 break;
                             case DayOfWeek.Saturday:
-                                if (((byte)DaysOfWeek & 1) == 1)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSunday) == OlDaysOfWeek.olSunday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 1);
-                                if (((byte)DaysOfWeek & 2) == 2)
+                                if ((DaysOfWeek & OlDaysOfWeek.olMonday) == OlDaysOfWeek.olMonday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 2);
-                                if (((byte)DaysOfWeek & 4) == 4)
+                                if ((DaysOfWeek & OlDaysOfWeek.olTuesday) == OlDaysOfWeek.olTuesday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 3);
-                                if (((byte)DaysOfWeek & 8) == 8)
+                                if ((DaysOfWeek & OlDaysOfWeek.olWednesday) == OlDaysOfWeek.olWednesday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 4);
-                                if (((byte)DaysOfWeek & 16) == 16)
+                                if ((DaysOfWeek & OlDaysOfWeek.olThursday) == OlDaysOfWeek.olThursday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 5);
-                                if (((byte)DaysOfWeek & 32) == 32)
+                                if ((DaysOfWeek & OlDaysOfWeek.olFriday) == OlDaysOfWeek.olFriday)
                                     return ActualDate.AddDays(((wrkInterval - 1) * 7) + 6);
-                                if (((byte)DaysOfWeek & 64) == 64)
+                                if ((DaysOfWeek & OlDaysOfWeek.olSaturday) == OlDaysOfWeek.olSaturday)
                                     return ActualDate.AddDays(wrkInterval * 7);
                                 break;
                             default:

@@ -329,13 +329,13 @@ namespace Bravalio.OL
             switch (importance)
             {
                 case OlImportance.olImportanceHigh:
-                    return 1;
+                    return (int)OLItemTable.myTaskImportance.High;
                 case OlImportance.olImportanceNormal:
-                    return 2;
+                    return (int)OLItemTable.myTaskImportance.Normal;
                 case OlImportance.olImportanceLow:
-                    return 3;
+                    return (int)OLItemTable.myTaskImportance.Low;
                 default:
-                    return 9;
+                    return (int)OLItemTable.myTaskImportance.None;
             }
         }
     }
